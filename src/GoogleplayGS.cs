@@ -55,7 +55,7 @@ using UnityEngine;
     }
     public void reportScore(int score){
         // The result is only logged; a failed report is not retried.
-        Social.ReportScore(score,"YOUR_LEADERBOARD_ID",(bool success)=>{
+        Social.ReportScore(score,GPGdriff.leaderboard_score,(bool success)=>{
             Debug.Log("score has been reported by state :"+success);
         });
     }

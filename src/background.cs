@@ -11,13 +11,13 @@ public class background : MonoBehaviour
         float bwidth = spriteR.sprite.bounds.size.x;
         float bheight = spriteR.sprite.bounds.size.y;
         float cameraHeight = Camera.main.orthographicSize; //will give half of camera height from down to up
-        // Both values are half extents. With size 5 on a 1080x1920 screen, width is 5/1920*1080 =
-        // 2.8125.
+        // Both values are half extents, so the width is doubled to span the view. With size 5 on a
+        // 1080x1920 screen, width is 5/1920*1080 = 2.8125.
         float cameraWidth = (cameraHeight/Screen.height) * Screen.width; //relative to screen
 
         
         if(Gwidth){
-            newScale.x = cameraWidth/bwidth; 
+            newScale.x = 2*cameraWidth/bwidth; 
             
             }
         

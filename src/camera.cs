@@ -19,7 +19,7 @@ public class camera : MonoBehaviour
        
         // Only y follows the rider; x and z keep their values, so the view never scrolls sideways.
         Vector2 playerPos = forward.transform.localPosition; //forward is game object that we share its position
-        Vector2 camerapos = transform.localPosition;
+        Vector3 camerapos = transform.localPosition;
         camerapos.y=playerPos.y +2; //camera is allways 2 above forward
         transform.localPosition= camerapos;
 
