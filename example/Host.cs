@@ -128,7 +128,7 @@ public static class Host
         view.transform.localPosition = new Vector3(0, 2, -10);
         Add<Camera>(view);
         Add<camera>(view, "forward", rider);
-        GameObject spawner = Make("spawner", "spawner", view, 0, 8);
+        Make("spawner", "spawner", view, 0, 8);
         GameObject bgCollector = Make("bgCollector", "Untagged", view, 0, -13.825f);
         Add<Collider2D>(bgCollector, "size", new Vector2(1, 1));
         Add<bgCollector>(bgCollector);

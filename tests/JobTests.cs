@@ -13,7 +13,7 @@ using Xunit;
 public class JobTests
 {
     // Starts the program in the folder, types the commands and returns the lines it printed.
-    public static string[] Run(string folder, params string[] commands)
+    internal static string[] Run(string folder, params string[] commands)
     {
         ProcessStartInfo start = new ProcessStartInfo("dotnet") { WorkingDirectory = folder, RedirectStandardInput = true, RedirectStandardOutput = true };
         start.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Game.dll"));
@@ -26,12 +26,12 @@ public class JobTests
             return output.Split('\n', StringSplitOptions.RemoveEmptyEntries);
         }
     }
-    public static string NewFolder()
+    internal static string NewFolder()
     {
         return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
     }
     // In this process: from the menu, where the player prefs are set, into the game.
-    public static void Play(params (string key, int value)[] prefs)
+    internal static void Play(params (string key, int value)[] prefs)
     {
         Time.timeScale = 1;
         Host.Start();
@@ -40,7 +40,7 @@ public class JobTests
         Host.Command("play");
     }
     // What the program prints while the commands run, the screen lines included.
-    public static string Printed(params string[] commands)
+    internal static string Printed(params string[] commands)
     {
         TextWriter console = Console.Out;
         StringWriter printed = new StringWriter();
@@ -56,12 +56,12 @@ public class JobTests
         }
         return printed.ToString();
     }
-    public static Transform Find(string name)
+    internal static Transform Find(string name)
     {
         return UnityEngine.Object.FindObjectsOfType<Transform>().First(t => t.gameObject.name == name);
     }
     // Puts the first n defenders on the score line for one frame, then takes them away.
-    public static void Cross(int n)
+    internal static void Cross(int n)
     {
         defSrand[] defenders = UnityEngine.Object.FindObjectsOfType<defSrand>().Take(n).ToArray();
         foreach (defSrand d in defenders)
