@@ -11,7 +11,7 @@ public class background : MonoBehaviour
         float bwidth = spriteR.sprite.bounds.size.x;
         float bheight = spriteR.sprite.bounds.size.y;
         float cameraHeight = Camera.main.orthographicSize; //will give half of camera height from down to up
-        // Both values are half extents, so the width is doubled to span the view. With size 5 on a
+        // Both values are half extents, so each is doubled to span the view. With size 5 on a
         // 1080x1920 screen, width is 5/1920*1080 = 2.8125.
         float cameraWidth = (cameraHeight/Screen.height) * Screen.width; //relative to screen
 
@@ -23,7 +23,7 @@ public class background : MonoBehaviour
         
        
         if(Gheight){
-        newScale.y = cameraHeight/bheight;
+        newScale.y = 2*cameraHeight/bheight;
         
         }
         transform.localScale = newScale;
