@@ -15,7 +15,7 @@ public class bgCollector : MonoBehaviour
         
        
     }
-    void xxx(GameObject cld,GameObject BG){     //when it colide with bg1 or bg2 it bulds empty  bg 1 or 2 above and it will jump whhen colide with one of form sp there is a conected bgs
+    void moveAbove(GameObject cld,GameObject BG){     //when it colide with bg1 or bg2 it bulds empty  bg 1 or 2 above and it will jump whhen colide with one of form sp there is a conected bgs
             // Moves the tile that hit the trigger to 17.650602 above the other tile, so the two
             // tiles leapfrog; x is reset to 0.
             Vector2 pos = new Vector2(0,BG.transform.position.y+17.650602f);  
@@ -23,10 +23,10 @@ public class bgCollector : MonoBehaviour
     }   
     void OnTriggerEnter2D(Collider2D cld) {   //to find which one has pass
         if(cld.tag=="bg1"){
-            xxx(cld.gameObject,bg2);
+            moveAbove(cld.gameObject,bg2);
         }
         else if(cld.tag=="bg2"){
-            xxx(cld.gameObject,bg1);
+            moveAbove(cld.gameObject,bg1);
         }
     }
 

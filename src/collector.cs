@@ -53,7 +53,7 @@ public class collector : MonoBehaviour
          else
         crtAreaX=0;
     }
-    void xxx(GameObject cld,GameObject[] form1,bool a){ //calculte and gets the position and spawn point
+    void placeRow(GameObject cld,GameObject[] form1,bool a){ //calculte and gets the position and spawn point
         
         // This must come first, because the random y below is taken from the row's new position.
         cld.gameObject.transform.localPosition=spawner.transform.position;//go to spawn area
@@ -90,15 +90,15 @@ public class collector : MonoBehaviour
     /// </summary>
     void OnTriggerEnter2D(Collider2D cld){   //colider -->it must send this to   this object.gameobject
         if(cld.tag=="row1"){
-        xxx(cld.gameObject,form11,true);}
+        placeRow(cld.gameObject,form11,true);}
         else if(cld.tag=="row2"){
-        xxx(cld.gameObject,form12,false);}
+        placeRow(cld.gameObject,form12,false);}
         else if(cld.tag=="row3"){
-        xxx(cld.gameObject,form13,true);}
+        placeRow(cld.gameObject,form13,true);}
         else if(cld.tag=="row4"){
-        xxx(cld.gameObject,form14,false);}   
+        placeRow(cld.gameObject,form14,false);}   
         else if(cld.tag=="row5"){
-        xxx(cld.gameObject,form15,true);} 
+        placeRow(cld.gameObject,form15,true);} 
     }
     
 }
