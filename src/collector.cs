@@ -27,9 +27,9 @@ public class collector : MonoBehaviour
     void getminMax(){           //to calculte min and max for x axis
         // The x of this point is the right screen edge. minX mirrors it, which assumes the camera
         // is centred at x 0.
-        Vector3 upperrightConer=Camera.main.ScreenToWorldPoint(new Vector3(Screen.width,0,0));//to get dist between middle screen to right side -->we divide this coner and this will be add or ignore
-        maxX= upperrightConer.x- 0.5f;  //if you take a game play comentry might see that the top is so big this little safe dist coused by this -0.5
-        minX= -upperrightConer.x+ 0.5f;//for calculting the min log all togeter
+        Vector3 lowerRightCorner=Camera.main.ScreenToWorldPoint(new Vector3(Screen.width,0,0));//to get dist between middle screen to right side -->we divide this coner and this will be add or ignore
+        maxX= lowerRightCorner.x- 0.5f;  //if you take a game play comentry might see that the top is so big this little safe dist coused by this -0.5
+        minX= -lowerRightCorner.x+ 0.5f;//for calculting the min log all togeter
     }
     void getGrids(int n){
         // n cells need n+1 boundaries. With minX -2, maxX 2 and n 4 the grid is -2,-1,0,1,2. An
@@ -46,41 +46,40 @@ public class collector : MonoBehaviour
     /// Stores the gap between the placed item and its cell boundary, or 0 when the gap is no larger
     /// than safeArea.
     /// </summary>
-    void getCrtAreaX(float x ,float maxx){  //claculte if the safeArea is valid
-        float dis = Mathf.Abs(maxx-x); //ckeck it is bigger than safe area
+    void getCrtAreaX(float x ,float boundary){  //claculte if the safeArea is valid
+        float dis = Mathf.Abs(boundary-x); //ckeck it is bigger than safe area
          if(dis > safeArea){ 
         crtAreaX = dis; }
          else
         crtAreaX=0;
     }
-    void placeRow(GameObject cld,GameObject[] form1,bool a){ //calculte and gets the position and spawn point
+    void placeRow(GameObject cld,GameObject[] form,bool leftToRight){ //calculte and gets the position and spawn point
         
         // This must come first, because the random y below is taken from the row's new position.
         cld.gameObject.transform.localPosition=spawner.transform.position;//go to spawn area
-        GameObject[] forms = form1;
-        getGrids(form1.Length);      //calculte grids
+        getGrids(form.Length);      //calculte grids
         // Reset so the first cell's range is not shifted by the previous row.
         crtAreaX=0;
-        if(a==true){//if area is true
-        for(int i=0;i<form1.Length;i++)//run all form
+        if(leftToRight==true){
+        for(int i=0;i<form.Length;i++)//run all form
         {
         // The lower bound moves right by the gap left in the previous cell. An item at 0.2 in cell
         // [0,1] leaves 0.8, so cell [1,2] starts at 1.8.
         float randX = Random.Range(xGrid[i]+crtAreaX,xGrid[i+1]); //you should take care about max x that you calclate for grid
         float randY= Random.Range(cld.transform.localPosition.y, cld.transform.localPosition.y + 1.875f);
         Vector2 pos = new Vector2(randX, randY);
-        forms[i].transform.localPosition=pos;
+        form[i].transform.localPosition=pos;
         getCrtAreaX(randX,xGrid[i+1]);
         }
         }
-        else if(a==false){          //cant' pass safe dis
+        else if(leftToRight==false){
         // The mirrored pass runs right to left and pulls each upper bound left by the previous
         // gap.
-        for(int i=form1.Length ; i>0 ; i--){
+        for(int i=form.Length ; i>0 ; i--){
         float randX = Random.Range(xGrid[i-1],xGrid[i]-crtAreaX);
         float randY= Random.Range(cld.transform.localPosition.y, cld.transform.localPosition.y + 1.875f);
         Vector2 pos = new Vector2(randX, randY);
-        forms[i-1].transform.localPosition=pos;
+        form[i-1].transform.localPosition=pos;
         getCrtAreaX(randX,xGrid[i-1]);
         }
         }
