@@ -16,8 +16,8 @@ public class ballColide : MonoBehaviour
     [SerializeField]
     private GameObject puseButton;
     private GameObject forward;
-     private Vector3 r;
-     private SpriteRenderer x;
+     private Vector3 newScale;
+     private SpriteRenderer spriteR;
      private int order;
      private float orderY;
      void Start(){
@@ -28,14 +28,14 @@ public class ballColide : MonoBehaviour
         // Touching a defender ends the run.
         if(item.tag == "def"){                      //to make pool card above the horse   
             forward= GameObject.FindGameObjectWithTag("forward");
-            x = lb.GetComponent<SpriteRenderer>();
+            spriteR = lb.GetComponent<SpriteRenderer>();
             // The sort order is -(y*100), truncated. At y 3.27 lb gets -327 and lb1 gets -328, so
             // lb1 draws just behind lb, and objects higher up draw further back.
             orderY=forward.transform.position.y*100;
             order=(Int32)orderY;
-            x.sortingOrder=-order;
-            x = lb1.GetComponent<SpriteRenderer>();
-            x.sortingOrder=-order-1;
+            spriteR.sortingOrder=-order;
+            spriteR = lb1.GetComponent<SpriteRenderer>();
+            spriteR.sortingOrder=-order-1;
             item.gameObject.SetActive(false);
             forward.gameObject.SetActive(false);
             
@@ -43,14 +43,14 @@ public class ballColide : MonoBehaviour
                
                 // Mirrors lb when the defender came from the left. It multiplies the current scale
                 // rather than setting a sign.
-                r= new Vector3(lb.transform.localScale.x * -1,lb.transform.localScale.y,0);
+                newScale= new Vector3(lb.transform.localScale.x * -1,lb.transform.localScale.y,0);
                 
             }
             else{
                 
-                r= new Vector3(lb.transform.localScale.x,lb.transform.localScale.y,0);
+                newScale= new Vector3(lb.transform.localScale.x,lb.transform.localScale.y,0);
             }
-            lb.transform.localScale = r;
+            lb.transform.localScale = newScale;
             lb.transform.position = item.transform.position;
             puseButton.gameObject.SetActive(false);
             // A time scale of 0 stops FixedUpdate, freezing the rider and the defenders.

@@ -16,9 +16,9 @@ public class outControler : MonoBehaviour
     GameObject puseButton;
     [SerializeField]
     GameObject outText;
-    SpriteRenderer x;
-    int a;
-    float b;
+    SpriteRenderer spriteR;
+    int order;
+    float orderY;
     float rot = 15;
     // Use this for initialization
     void Start()
@@ -40,13 +40,13 @@ public class outControler : MonoBehaviour
                 rot *=-1;
             }
             go.transform.eulerAngles = new Vector3(0, 0, -rot);
-            x= go.GetComponent<SpriteRenderer>();
+            spriteR= go.GetComponent<SpriteRenderer>();
             // Same sorting rule as renderSortingByYValue: y=-1.234 gives -123, so the sorting
             // order is 123.
-            b = forward.transform.position.y ;
-            b *= 100;
-            a = (int)b;
-            x.sortingOrder = -a;
+            orderY = forward.transform.position.y ;
+            orderY *= 100;
+            order = (int)orderY;
+            spriteR.sortingOrder = -order;
             puseButton.gameObject.SetActive(false);
             outText.gameObject.SetActive(true);
             // Freezing physics stops further score triggers, so the score read below is final.

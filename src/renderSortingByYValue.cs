@@ -2,13 +2,13 @@ using UnityEngine;
 
 public class renderSortingByYValue : MonoBehaviour
 {
-    SpriteRenderer x;
-    int a;
-    float b;
+    SpriteRenderer spriteR;
+    int order;
+    float orderY;
     // Use this for initialization
     void Start()
     {
-        x = GetComponent<SpriteRenderer>();
+        spriteR = GetComponent<SpriteRenderer>();
     }
 
     /// <summary>
@@ -17,10 +17,10 @@ public class renderSortingByYValue : MonoBehaviour
     /// </summary>
     void FixedUpdate()
     {
-        b = transform.position.y;
-        b *= 100;
-        a = (int)b;
-        x.sortingOrder = -a;
+        orderY = transform.position.y;
+        orderY *= 100;
+        order = (int)orderY;
+        spriteR.sortingOrder = -order;
         
     }
 }
