@@ -22,7 +22,7 @@ public class defSrand : MonoBehaviour
     private float XminRange=-5;
     [SerializeField]
     private float XmaxRange=7;
-    private bool q,zflag;   //q wheter it close to the forward  z wheter is ok to advance to the forward
+    private bool isClose,canAdvance;   //isClose wheter it close to the forward  canAdvance wheter is ok to advance to the forward
     private Vector2 forpos; //keap position
     private Animator anim;
     private float yDis;
@@ -31,8 +31,8 @@ public class defSrand : MonoBehaviour
         // Used directly as the MoveTowards step, so it is world units per physics step. A missing
         // key gives 0, and the defender never moves.
         speed = PlayerPrefs.GetFloat("defspeed");
-        q=false;
-        zflag=false;
+        isClose=false;
+        canAdvance=false;
         anim = GetComponent<Animator>();
     }
     void Start(){
@@ -44,11 +44,11 @@ public class defSrand : MonoBehaviour
         Vector2 playerPos=forward.transform.localPosition;
         float dx=Mathf.Abs(pos.x-playerPos.x);
         float dy=Mathf.Abs(pos.y-playerPos.y);
-        // Triggers only when the rider is within range and not above the defender. q then latches,
+        // Triggers only when the rider is within range and not above the defender. isClose then latches,
         // so the target stays fixed until it is reached.
         if(dx <= x && dy<= y && playerPos.y <= pos.y){
-        q=true;
-        zflag=true;     //becouse we want to clamp the forward position take it out of loop
+        isClose=true;
+        canAdvance=true;     //becouse we want to clamp the forward position take it out of loop
         forpos=playerPos;
         float rand = UnityEngine.Random.Range(YminRange,YmaxRange);
         forpos.y+= rand;        //add ramdom positions
@@ -63,23 +63,23 @@ public class defSrand : MonoBehaviour
         forpos.x+=rand;
         }
         else{
-            zflag=false;
+            canAdvance=false;
         }
     }
     void FixedUpdate(){
         // Read again each step, so the stored value overrides the inspector value.
         speed = PlayerPrefs.GetFloat("defspeed");//update
-        if(q==false){
+        if(isClose==false){
         caldis(xDis,yDis);//calculte
         }
-        if(zflag){
+        if(canAdvance){
             anim.SetBool("run",true);
             transform.position = Vector2.MoveTowards(transform.position,forpos,speed);
             // Stops once the remaining distance is under one step, so a fresh target can be
             // picked. With speed 0 this is never true.
             if(Vector2.Distance(transform.position,forpos) < speed){ //when touch face exit from moving position
-                q=false;
-                zflag=false;
+                isClose=false;
+                canAdvance=false;
                 anim.SetBool("run",false);
                 
             }

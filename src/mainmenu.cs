@@ -7,7 +7,7 @@ public class mainmenu : MonoBehaviour
     /// Static, so it counts menu loads across scenes. The leaderboard button shows only on the
     /// first.
     /// </summary>
-    static int i = 0;
+    static int menuLoads = 0;
     [SerializeField]
     GameObject leaderboardButton;
     [SerializeField]
@@ -17,8 +17,8 @@ public class mainmenu : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        i++;
-        if (i > 1)
+        menuLoads++;
+        if (menuLoads > 1)
         {
             leaderboardButton.gameObject.SetActive(false);
         }

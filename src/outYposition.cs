@@ -4,18 +4,18 @@ public class outYposition : MonoBehaviour
 {
     [SerializeField]
     GameObject forward;
-    Vector2 temp;
+    Vector2 pos;
     // Use this for initialization
     void Awake()
     {
-        temp= new Vector2(0, 0);
+        pos= new Vector2(0, 0);
     }
 
     // Update is called once per frame
     void Update()
     {
         // x and z stay 0. Only the y of forward is followed.
-        temp.y = forward.transform.position.y;
-        this.gameObject.transform.position=temp;
+        pos.y = forward.transform.position.y;
+        this.gameObject.transform.position=pos;
     }
 }

@@ -5,7 +5,7 @@ public class scoreCounter : MonoBehaviour
     public static scoreCounter instance;
     [SerializeField]
     Text score;
-    int a;
+    int defTriggers;
     /// <summary>
     /// Static but reset in every Awake, so each scene load starts at 0.
     /// </summary>
@@ -34,9 +34,9 @@ public class scoreCounter : MonoBehaviour
 
         if (item.tag == "def")
         {
-            a += 1;
-            // Four "def" triggers make one point, using integer division: a=7 gives 1.
-            playerscore = a/4;
+            defTriggers += 1;
+            // Four "def" triggers make one point, using integer division: defTriggers=7 gives 1.
+            playerscore = defTriggers/4;
             // The record sound plays at most once per run. A score of 1 never counts as a record.
             if(PlayerPrefs.GetInt("best")< playerscore && playerscore != 1 && !newRecord)
             {
@@ -50,7 +50,7 @@ public class scoreCounter : MonoBehaviour
                 gameplayController.instance.levelController(playerscore);
             }
             // Refresh the label only when the point value changes.
-            if (a%4==0)
+            if (defTriggers%4==0)
             {
                 score.text = "" + playerscore;
             }
